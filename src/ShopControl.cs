@@ -191,9 +191,14 @@ public class ShopControl : MonoBehaviour {
     }
 	public void BeliLope(string sku){
         IAPController.instance.Beli(sku);
-		// setHatiCallback removes itself after it runs, so each purchase attaches one handler for
-		// one callback.
+		// setHatiCallback removes itself after it runs, but a refused purchase never calls back, so
+		// any handler left by one is removed first, and the shop removes its own when destroyed.
+		IAPController.instance.actionCallBackAddHati -= setHatiCallback;
 		IAPController.instance.actionCallBackAddHati += setHatiCallback;
+	}
+
+	void OnDestroy() {
+		IAPController.instance.actionCallBackAddHati -= setHatiCallback;
 	}
 
 	void setHatiCallback(){

@@ -7,12 +7,13 @@ public class SA_Singleton<T> : MonoBehaviour where T : MonoBehaviour, new() {
 	internal static T created;
 
 	/// <summary>
-	/// Made on first use, on an object of its own in the scene.
+	/// Made on first use, on an object of its own in the scene that outlives a level load.
 	/// </summary>
 	public static T instance {
 		get {
 			if (created == null) {
 				created = new GameObject { name = typeof (T).Name }.AddComponent<T> ();
+				DontDestroyOnLoad (created.gameObject);
 			}
 			return created;
 		}

@@ -80,7 +80,13 @@ namespace UnityEngine {
 		}
 
 		static void Remove (Transform t) {
-			Scene.Remove (t.gameObject);
+			GameObject obj = t.gameObject;
+			if (Scene.Remove (obj)) {
+				foreach (MonoBehaviour b in obj.Components.OfType<MonoBehaviour> ().Where (awoken.Contains)) {
+					Send (b, "OnDestroy");
+				}
+				obj.destroyed = true;
+			}
 			for (int i = 0; i < t.childCount; i++) {
 				Remove (t.GetChild (i));
 			}

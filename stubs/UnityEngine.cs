@@ -25,15 +25,17 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// No level is ever unloaded here, so every object already outlives a load.
+		/// Takes a root object, as in the engine.
 		/// </summary>
 		public static void DontDestroyOnLoad (Object target) {
+			((GameObject)target).kept = true;
 		}
 	}
 
 	public class GameObject : Object {
 		readonly List<Component> components = new List<Component> ();
 		public bool activeSelf { get; private set; }
+		internal bool kept, destroyed;
 
 		public GameObject () : this (new Component[] { new RectTransform () }) {
 		}
@@ -51,6 +53,9 @@ namespace UnityEngine {
 		public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public void SetActive (bool value) {
+			if (destroyed) {
+				throw new InvalidOperationException (name + " was destroyed and can't be used");
+			}
 			activeSelf = value;
 		}
 
@@ -252,11 +257,15 @@ namespace UnityEngine {
 	}
 
 	/// <summary>
-	/// There is no screen: a level that is asked for or loaded is written as one line.
+	/// There is no screen: a level that is asked for or loaded is written as one line. There are no
+	/// other levels, so loading one only unloads the current one at the end of the frame.
 	/// </summary>
 	public static class Application {
 		public static void LoadLevel (string levelName) {
 			Console.WriteLine ("Loading level " + levelName);
+			foreach (GameObject obj in PlayerLoop.Scene.Where (o => o.transform.parent == null && !o.kept)) {
+				Object.Destroy (obj);
+			}
 		}
 
 		public static AsyncOperation LoadLevelAsync (int index) {

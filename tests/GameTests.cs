@@ -210,6 +210,22 @@ namespace GameTests {
 		}
 
 		[Fact]
+		public void RefusedPurchasesLeaveNoHandlerOnceTheShopIsLeft () {
+			AndroidInAppPurchaseManager.pays = false;
+			for (int n = 0; n < 2; n++) {
+				Shop.BeliLope ("500_lope");
+				PlayerLoop.Settle ();
+			}
+			PlayerLoop.Frame (KeyCode.Escape);
+			Open (0);
+			AndroidInAppPurchaseManager.pays = true;
+			Shop.BeliLope ("500_lope");
+			PlayerLoop.Settle ();
+			Assert.Equal ("500", HatiText);
+			Assert.StartsWith ("terimakasih", PopupText);
+		}
+
+		[Fact]
 		public void TheBigPackRemovesAdsAndAnUnpaidPackAddsNothing () {
 			Shop.BeliLope ("3000_lope");
 			PlayerLoop.Settle ();
