@@ -217,7 +217,7 @@ public class ShopControl : MonoBehaviour {
     }
 
     public void liatIklan(){
-		Sound.Instance.play(global::Sound.SoundType.ButtonClicked);
+		Sound.Instance.play(Sound.SoundType.ButtonClicked);
 		if (Advertisement.IsReady ("rewardedVideoZone")) {
 			var options = new ShowOptions ();
 			// Only a Finished result grants the 20 HATI; skipped or failed videos give nothing.
