@@ -22,8 +22,6 @@ public class ShopControl : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		int i = 0;
-		int j = 0;
         bool[] boughtChar = Init.init.boughtChar;
         Sprite[] charSP = Init.init.charSP;
 		// One grid entry per unowned index; owned characters get no entry, so the grid holds only
