@@ -98,10 +98,10 @@ public class IAPController : MonoBehaviour
         {
             //reward
 
-            string sky = result.purchase.SKU;
-            if (dicSKU.Keys.Contains(sky))
+            string sku = result.purchase.SKU;
+            if (dicSKU.Keys.Contains(sku))
             {
-                int hati_tambah = dicSKU[sky];
+                int hati_tambah = dicSKU[sku];
 
                 //Add reward accordingly
                 if (hati_tambah == 3000)

@@ -219,8 +219,8 @@ public class ShopControl : MonoBehaviour {
 		if (Advertisement.IsReady ("rewardedVideoZone")) {
 			var options = new ShowOptions ();
 			// Only a Finished result grants the 20 HATI; skipped or failed videos give nothing.
-			options.resultCallback = delegate(ShowResult callback) {
-				if (callback == ShowResult.Finished) {
+			options.resultCallback = delegate(ShowResult result) {
+				if (result == ShowResult.Finished) {
 					Init.HATI +=20;
 					setUlangHati ();
 				}
